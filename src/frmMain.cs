@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
@@ -26,7 +27,7 @@ namespace ConvertWordToEXE4dots
 {
 	public partial class frmMain : CustomForm
 	{
-        public void AddFolder(string folder_path, string password)
+        public void AddFolder(string folder_path, string password = "")
         {
             string[] files = null;
             if (!SilentAdd)
@@ -66,6 +67,7 @@ namespace ConvertWordToEXE4dots
                 // The cursor is reset in finally, so it does not stay busy if AddFile throws.
                 Cursor = null;
             }
+            RecentFilesHelper.AddRecent("RecentFolders", folder_path);
         }
 
 		private void SetTitle()
@@ -667,6 +669,234 @@ namespace ConvertWordToEXE4dots
             {
                 InExit = false;
             }
+        }
+
+        public bool SilentAdd = false;
+        public bool FreeForPersonalUse = false;
+        public bool FreeForPersonalAndCommercialUse = false;
+        private bool InSetupOnLoad, InChangeLanguage, InExit;
+        private int NoneImageTransition, NoneArrowsImageTransition;
+        public static frmMain Instance;
+        public List<DocumentItem> Documents = new List<DocumentItem>();
+
+        public frmMain()
+        {
+            Instance = this;
+            InitializeComponent();
+            // Wired here, not in InitializeComponent, which ChangeLanguage runs again.
+            Load += frmMain_Load;
+            FormClosing += frmMain_FormClosing;
+            Resize += delegate { ResizeControls(); };
+        }
+
+        public void AddFile(string filepath)
+        {
+            AddFile(filepath, "", Path.GetDirectoryName(Path.GetFullPath(filepath)));
+            RecentFilesHelper.AddRecent("RecentFiles", filepath);
+        }
+
+        public void AddFile(string filepath, string password, string root)
+        {
+            filepath = Path.GetFullPath(filepath);
+            if (Documents.Exists(item => item.FilePath == filepath))
+                return;
+            Documents.Add(new DocumentItem(filepath, password, root));
+            timer3.Enabled = true;
+        }
+
+        // Adds the files and folders named in a text file, one a line.
+        public void ImportList(string listfile)
+        {
+            AddVisual(Array.ConvertAll(File.ReadAllLines(listfile), line => line.Trim()));
+            RecentFilesHelper.AddRecent("RecentImportLists", listfile);
+        }
+
+        private void importListToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Filter = "Text Files (*.txt)|*.txt|All Files (*.*)|*.*";
+                if (dlg.ShowDialog() == DialogResult.OK)
+                    ImportList(dlg.FileName);
+            }
+        }
+
+        private void useFFMPEG64bitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetFFMPEG(1);
+        }
+
+        private void useFFMPEG32bitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetFFMPEG(2);
+        }
+
+        // 1 is 64-bit, 2 is 32-bit; while loading, an automatic choice (0) stays saved as it is.
+        private void SetFFMPEG(int choice)
+        {
+            useFFMPEG64bitToolStripMenuItem.Checked = choice == 1;
+            useFFMPEG32bitToolStripMenuItem.Checked = choice == 2;
+            if (!InSetupOnLoad)
+                Settings.Default.FFMPEG64Bit = choice;
+        }
+
+        private void btnColor_Click(object sender, EventArgs e)
+        {
+            Button button = (Button)sender;
+            using (ColorDialog dlg = new ColorDialog())
+            {
+                dlg.Color = button.BackColor;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                    button.BackColor = dlg.Color;
+            }
+        }
+
+        private void UpdateLogoText()
+        {
+            if (InSetupOnLoad) return;
+            lblLogoPreview.Text = txtLogoText.Text;
+            lblLogoPreview.ForeColor = btnLogoFontColor.BackColor;
+        }
+
+        private void UpdateLogoWatermark()
+        {
+            if (InSetupOnLoad) return;
+            try
+            {
+                picWatermark.Image = Image.FromFile(txtWatermarkImage.Text);
+            }
+            catch
+            {
+                picWatermark.Image = null;
+            }
+        }
+
+        private void ResizeControls()
+        {
+            int width = lvDocuments.ClientSize.Width;
+            lvDocuments.Columns[0].Width = width / 3;
+            lvDocuments.Columns[1].Width = width - width / 3;
+        }
+
+        private int CheckedPosition(TabPage tabPage)
+        {
+            foreach (Control control in tabPage.Controls)
+                if (control is RadioButton && ((RadioButton)control).Checked)
+                    return int.Parse(control.Tag.ToString());
+            return 0;
+        }
+
+        // Stores back every value that SetupOnLoad restores.
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Settings.Default.KeepFolderStructure = keepFolderStructureToolStripMenuItem.Checked;
+            Settings.Default.ExploreDocumentOnFinish = exploreFirstOutputDocumentToolStripMenuItem.Checked;
+            Settings.Default.StayDuration = (int)nudStayDuration.Value;
+            Settings.Default.ImageTransition = cmbImageTransition.SelectedIndex;
+            Settings.Default.LoopBackgroundMusic = chkLookBackgroundMusic.Checked;
+            Settings.Default.BackgroundMusic = cmbBackgroundMusic.Text;
+            string[] backgroundMusic = new string[cmbBackgroundMusic.Items.Count];
+            cmbBackgroundMusic.Items.CopyTo(backgroundMusic, 0);
+            Settings.Default.LastBackgroundMusic = string.Join("|||", backgroundMusic);
+            Settings.Default.SizeMode = cmbSizeMode.SelectedIndex;
+            Settings.Default.ImageAlign = cmbImageAlign.SelectedIndex;
+            Settings.Default.BackgroundColor = btnBackgroundColor.BackColor;
+            Settings.Default.RotateImageEXIF = chkRotateEXIF.Checked;
+            Settings.Default.EffectDuration = (int)nudEffectDuration.Value;
+            Settings.Default.ExtendVideoAudio = chkExtendVideoAudio.Checked;
+            Settings.Default.ZIPPackage = chkZIPSlideshow.Checked;
+            Settings.Default.BackgroundMusicVolume = cmbVolume.Text;
+            Settings.Default.EmailSlideshow = chkEmailSlideshow.Checked;
+            Settings.Default.ShowFullScreen = chkShowFullScreen.Checked;
+            Settings.Default.LoopSlideshow = chkLoopSlideshow.Checked;
+
+            Settings.Default.ShowAskForPassword = !txtAskForPassword.UseSystemPasswordChar;
+            Settings.Default.AskForPassword = chkAskForPassword.Checked;
+            Settings.Default.AskForPasswordValue = txtAskForPassword.Text == string.Empty ? string.Empty
+                : EncryptHelper.EncryptString(txtAskForPassword.Text, "ENCRYPTION_KEY_PLACEHOLDER");
+            Settings.Default.EncryptImages = chkEncryptImages.Checked;
+            Settings.Default.AllowCopyScreen = !chkAllowCopyScreen.Checked;
+
+            Settings.Default.LogoText = txtLogoText.Text;
+            Settings.Default.LogoFontColor = btnLogoFontColor.BackColor;
+            Settings.Default.LogoPosition = CheckedPosition(tabPageLogo);
+            Settings.Default.LogoOffsetX = (int)nudLogoOffsetX.Value;
+            Settings.Default.LogoOffsetY = (int)nudLogoOffsetY.Value;
+            Settings.Default.WatermarkLogoFilepath = txtWatermarkImage.Text;
+            Settings.Default.WatermarkLogoHeight = (int)nudWatermarkHeight.Value;
+            Settings.Default.WatermarkLogoOffsetX = (int)nudWatermarkOffsetX.Value;
+            Settings.Default.WatermarkLogoOffsetY = (int)nudWatermarkOffsetY.Value;
+            Settings.Default.WatermarkLogoOpacity = (int)nudWatermarkOpacity.Value;
+            Settings.Default.WatermarkLogoSize = (int)nudWatermarkSize.Value;
+            Settings.Default.WatermarkLogoWidth = (int)nudWatermarkWidth.Value;
+            Settings.Default.WatermarkLogoPosition = CheckedPosition(tabPageWatermark);
+
+            Settings.Default.MaxPrintTimesValue = (int)nudMaximumPrintTimes.Value;
+            Settings.Default.MaxViewTimesValue = (int)nudMaximumViewTimes.Value;
+            Settings.Default.MaxReadingHours = (int)nudMaxReadingHours.Value;
+            Settings.Default.MaxReadingMinutes = (int)nudMaxReadingMinutes.Value;
+            Settings.Default.MaxReadingSeconds = (int)nudMaxReadingSeconds.Value;
+            Settings.Default.MaxPrintTimes = chkMaximumPrintTimes.Checked;
+            Settings.Default.MaxViewTimes = chkMaximumViewTimes.Checked;
+            Settings.Default.MaxReading = chkMaximumReadingTime.Checked;
+            Settings.Default.ExpireAfterTime = chkExpireAfter.Checked;
+            Settings.Default.ExpireAfterTimeDays = (int)nudExpireAfterDays.Value;
+            Settings.Default.ExpireAfterTimeHours = (int)nudExpireAfterHours.Value;
+            Settings.Default.ExpireAfterTimeMinutes = (int)nudExpireAfterMinutes.Value;
+            Settings.Default.ExpireAfterTimeSeconds = (int)nudExpireAfterSeconds.Value;
+
+            Settings.Default.ViewComputerNamesValue = txtViewComputerNames.Text;
+            Settings.Default.ViewUserNamesValue = txtViewUsernames.Text;
+            Settings.Default.ViewDomainNamesValue = txtViewDomainNames.Text;
+            Settings.Default.ViewDomainNames = chkViewDomainNames.Checked;
+            Settings.Default.ViewUserNames = chkViewUsernames.Checked;
+            Settings.Default.ViewComputerNames = chkViewComputerNames.Checked;
+            Settings.Default.AboutBoxText = txtAboutBox.Text;
+            Settings.Default.WindowTitle = txtWindowTitle.Text;
+            Settings.Default.MessageOnExit = txtMessageExit.Text;
+            Settings.Default.MessageOnStart = txtMessageStart.Text;
+            Settings.Default.ViewDateFrom = dpViewFromDate.Checked;
+            Settings.Default.ViewDateFromValue = dpViewFromDate.Value;
+            Settings.Default.ViewDateTo = dpViewToDate.Checked;
+            Settings.Default.ViewDateToValue = dpViewToDate.Value;
+            Settings.Default.ViewTimeFrom = dpViewFromTime.Checked;
+            Settings.Default.ViewTimeFromValue = dpViewFromTime.Value;
+            Settings.Default.ViewTimeTo = dpViewToTime.Checked;
+            Settings.Default.ViewTimeToValue = dpViewToTime.Value;
+
+            Settings.Default.ShowSplashScreen = chkShowSplashScreen.Checked;
+            Settings.Default.SplashScreenText = txtSplashScreenText.Text;
+            Settings.Default.SplashScreenBackColor = btnSplashScreenBackColor.BackColor;
+            Settings.Default.SplashScreenTextColor = btnSplashScreenFontColor.BackColor;
+            Settings.Default.UACAdmin = chkUACAdmin.Checked;
+            Settings.Default.PreventModification = chkPreventModification.Checked;
+            Settings.Default.ViewMachineSignatures = chkViewMachineSignature.Checked;
+            Settings.Default.ViewMachineSignaturesValue = txtViewMachineSignatures.Text;
+            Settings.Default.AllowDrawing = chkAllowDrawing.Checked;
+            Settings.Default.AllowExportImages = chkAllowExportImages.Checked;
+            Settings.Default.AllowPrinting = chkAllowPrint.Checked;
+            Settings.Default.AllowSaveImage = chkAllowSaveImage.Checked;
+            Settings.Default.AllowViewDocumentProperties = chkAllowViewDocumentProperties.Checked;
+            Settings.Default.AllowFullscreen = chkAllowViewFullscreen.Checked;
+            Settings.Default.ImageWidth = chkWidth.Checked;
+            Settings.Default.ImageHeight = chkHeight.Checked;
+            Settings.Default.ImageWidthValue = (int)nudWidth.Value;
+            Settings.Default.ImageHeightValue = (int)nudHeight.Value;
+
+            // A folder typed into the box is saved first in the output folder history, just after the separator.
+            int outputFolderIndex = cmbOutputDir.FindStringExact(cmbOutputDir.Text);
+            if (outputFolderIndex < 0 && cmbOutputDir.Text.Trim() != string.Empty)
+            {
+                RecentFilesHelper.AddRecent("OutputFolders", cmbOutputDir.Text.Trim());
+                outputFolderIndex = 4;
+            }
+            Settings.Default.OutputFolderIndex = outputFolderIndex;
+            Settings.Default.EXEFilename = txtEXEFilename.Text;
+            Settings.Default.CheckWeek = checkForNewVersionEachWeekToolStripMenuItem.Checked;
+            Settings.Default.KeepCreationDate = chkKeepCreationDate.Checked;
+            Settings.Default.KeepLastModificationDate = chkKeepLastModificationDate.Checked;
+            Settings.Default.ShowMessageOnSucess = showMessageOnSucessToolStripMenuItem.Checked;
+            SaveSizeLocation();
         }
     }
 }

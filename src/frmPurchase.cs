@@ -1,0 +1,7 @@
+namespace ConvertWordToEXE4dots
+{
+    public static class frmPurchase
+    {
+        public static bool RenMove = false;
+    }
+}
