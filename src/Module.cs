@@ -14,7 +14,7 @@ namespace ConvertWordToEXE4dots
         public static string HelpURL = "http://www.vendor-site.example/help.php";
         // The update and licence server; App.config's ServerURL can point it elsewhere.
         public static string ServerURL = ConfigurationManager.AppSettings["ServerURL"] ?? "http://www.vendor-site.example/";
-        public static string AppFolder = Path.GetDirectoryName(typeof(Module).Assembly.Location);
+        public static string AppFolder = AppDomain.CurrentDomain.BaseDirectory;
         public static string VideoOptionsFile = Path.Combine(AppFolder, "VideoOptions.xml");
         public static bool IsWindows64Bit = Environment.Is64BitOperatingSystem;
         public static string[] args;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -10,14 +11,10 @@ namespace com._belbenex.convertimageex.helpers
         public static string EncryptString(string text, string key)
         {
             using (Aes aes = Create(key))
-            using (ICryptoTransform encryptor = aes.CreateEncryptor())
             {
                 byte[] plain = Encoding.UTF8.GetBytes(text);
-                byte[] cipher = encryptor.TransformFinalBlock(plain, 0, plain.Length);
-                byte[] data = new byte[16 + cipher.Length];
-                aes.IV.CopyTo(data, 0);
-                cipher.CopyTo(data, 16);
-                return Convert.ToBase64String(data);
+                byte[] cipher = aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length);
+                return Convert.ToBase64String(aes.IV.Concat(cipher).ToArray());
             }
         }
 
@@ -26,11 +23,8 @@ namespace com._belbenex.convertimageex.helpers
             byte[] data = Convert.FromBase64String(text);
             using (Aes aes = Create(key))
             {
-                byte[] iv = new byte[16];
-                Array.Copy(data, iv, 16);
-                aes.IV = iv;
-                using (ICryptoTransform decryptor = aes.CreateDecryptor())
-                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 16, data.Length - 16));
+                aes.IV = data.Take(16).ToArray();
+                return Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(data, 16, data.Length - 16));
             }
         }
 
