@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using ConvertWordToEXE4dots;
 using ConvertWordToEXE4dots.Properties;
@@ -32,6 +33,7 @@ namespace com._belbenex.convertimage.helpers
         // Puts the path first in the named setting's list, keeping at most 10, and fills the menus again.
         public static void AddRecent(string setting, string path)
         {
+            path = Path.GetFullPath(path);
             List<string> paths = Split((string)Settings.Default[setting]);
             paths.Remove(path);
             paths.Insert(0, path);
