@@ -15,7 +15,7 @@ namespace ConvertWordToEXE4dots
 		internal ListView lvDocuments;
 		internal TabControl tabControl1;
 		internal TabPage tabPageLogo, tabPageWatermark;
-		internal CheckBox chkLookBackgroundMusic, chkRotateEXIF, chkExtendVideoAudio, chkZIPSlideshow, chkEmailSlideshow, chkShowFullScreen,
+		internal CheckBox chkLoopBackgroundMusic, chkRotateEXIF, chkExtendVideoAudio, chkZIPSlideshow, chkEmailSlideshow, chkShowFullScreen,
 			chkLoopSlideshow, chkAskForPassword, chkEncryptImages, chkAllowCopyScreen, chkMaximumPrintTimes, chkMaximumViewTimes,
 			chkMaximumReadingTime, chkExpireAfter, chkViewDomainNames, chkViewUsernames, chkViewComputerNames, chkShowSplashScreen,
 			chkUACAdmin, chkPreventModification, chkViewMachineSignature, chkAllowDrawing, chkAllowExportImages, chkAllowPrint,
@@ -93,7 +93,7 @@ namespace ConvertWordToEXE4dots
 			btnBackgroundColor = Add(ColorButton(), "Background Color");
 			cmbBackgroundMusic = Add(Cmb(ComboBoxStyle.DropDown), "Background Music");
 			cmbVolume = Add(Cmb(ComboBoxStyle.DropDown), "Background Music Volume");
-			chkLookBackgroundMusic = Add(Chk("Loop Background Music"));
+			chkLoopBackgroundMusic = Add(Chk("Loop Background Music"));
 			chkExtendVideoAudio = Add(Chk("Extend Video Audio"));
 			chkRotateEXIF = Add(Chk("Rotate Images by EXIF"));
 			chkShowFullScreen = Add(Chk("Show Full Screen"));

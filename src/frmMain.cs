@@ -153,7 +153,7 @@ namespace ConvertWordToEXE4dots
                 // SelectedIndex throws an ArgumentOutOfRangeException, so the list above must be
                 // filled before this line.
                 cmbImageTransition.SelectedIndex = Settings.Default.ImageTransition;
-                chkLookBackgroundMusic.Checked = Settings.Default.LoopBackgroundMusic;
+                chkLoopBackgroundMusic.Checked = Settings.Default.LoopBackgroundMusic;
                 cmbBackgroundMusic.Text = Settings.Default.BackgroundMusic;
                 // LastBackgroundMusic holds entries joined by "|||". StringSplitOptions.None keeps
                 // empty pieces, so an empty setting adds one blank item. For example,
@@ -794,7 +794,7 @@ namespace ConvertWordToEXE4dots
             settings.ExploreDocumentOnFinish = exploreFirstOutputDocumentToolStripMenuItem.Checked;
             settings.StayDuration = (int)nudStayDuration.Value;
             settings.ImageTransition = cmbImageTransition.SelectedIndex;
-            settings.LoopBackgroundMusic = chkLookBackgroundMusic.Checked;
+            settings.LoopBackgroundMusic = chkLoopBackgroundMusic.Checked;
             settings.BackgroundMusic = cmbBackgroundMusic.Text;
             settings.SizeMode = cmbSizeMode.SelectedIndex;
             settings.ImageAlign = cmbImageAlign.SelectedIndex;
