@@ -226,13 +226,12 @@ namespace ConvertWordToEXE4dots
 
                 txtAskForPassword.UseSystemPasswordChar = !Settings.Default.ShowAskForPassword;
                 chkAskForPassword.Checked = Settings.Default.AskForPassword;
-                string decpass = Settings.Default.AskForPasswordValue;
-                if (decpass != string.Empty)
+                string encpass = Settings.Default.AskForPasswordValue;
+                if (encpass != string.Empty)
                 {
                     // The saved password is stored encrypted and is decrypted with the fixed key
                     // shown here. Changing that key makes values already saved undecryptable.
-                    string pass = EncryptHelper.DecryptString(decpass, "ENCRYPTION_KEY_PLACEHOLDER");
-                    txtAskForPassword.Text = pass;
+                    txtAskForPassword.Text = EncryptHelper.DecryptString(encpass, "ENCRYPTION_KEY_PLACEHOLDER");
                 }
                 chkEncryptImages.Checked = Settings.Default.EncryptImages;
 
