@@ -55,10 +55,9 @@ namespace ConvertWordToEXE4dots
 
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string file = files[i];
                     // Only Word documents are kept. folder_path is passed to AddFile as the root,
                     // so relative folder structure can be rebuilt from it.
-                    if (OfficeFileExtensions.IsWordDocument(file))
+                    if (OfficeFileExtensions.IsWordDocument(files[i]))
                         AddFile(files[i], password, folder_path);
                 }
             }
@@ -249,8 +248,7 @@ namespace ConvertWordToEXE4dots
                     if (control is RadioButton)
                         if (int.Parse(control.Tag.ToString()) == Settings.Default.LogoPosition)
                         {
-                            RadioButton rb = (RadioButton)control;
-                            rb.Checked = true;
+                            ((RadioButton)control).Checked = true;
                         }
                 }
                 // Assigning a NumericUpDown.Value outside its Minimum and Maximum throws an
@@ -274,8 +272,7 @@ namespace ConvertWordToEXE4dots
                     if (control is RadioButton)
                         if (int.Parse(control.Tag.ToString()) == Settings.Default.WatermarkLogoPosition)
                         {
-                            RadioButton rb = (RadioButton)control;
-                            rb.Checked = true;
+                            ((RadioButton)control).Checked = true;
                         }
                 }
 
