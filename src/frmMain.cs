@@ -254,16 +254,16 @@ namespace ConvertWordToEXE4dots
                 // Assigning a NumericUpDown.Value outside its Minimum and Maximum throws an
                 // ArgumentOutOfRangeException, so stored values must stay within the ranges set on
                 // the designer controls. The same applies to every nud assignment below.
-                nudLogoOffsetX.Value = (decimal)Settings.Default.LogoOffsetX;
-                nudLogoOffsetY.Value = (decimal)Settings.Default.LogoOffsetY;
+                nudLogoOffsetX.Value = Settings.Default.LogoOffsetX;
+                nudLogoOffsetY.Value = Settings.Default.LogoOffsetY;
 
                 txtWatermarkImage.Text = Settings.Default.WatermarkLogoFilepath;
-                nudWatermarkHeight.Value = (decimal)Settings.Default.WatermarkLogoHeight;
-                nudWatermarkOffsetX.Value = (decimal)Settings.Default.WatermarkLogoOffsetX;
-                nudWatermarkOffsetY.Value = (decimal)Settings.Default.WatermarkLogoOffsetY;
-                nudWatermarkOpacity.Value = (decimal)Settings.Default.WatermarkLogoOpacity;
-                nudWatermarkSize.Value = (decimal)Settings.Default.WatermarkLogoSize;
-                nudWatermarkWidth.Value = (decimal)Settings.Default.WatermarkLogoWidth;
+                nudWatermarkHeight.Value = Settings.Default.WatermarkLogoHeight;
+                nudWatermarkOffsetX.Value = Settings.Default.WatermarkLogoOffsetX;
+                nudWatermarkOffsetY.Value = Settings.Default.WatermarkLogoOffsetY;
+                nudWatermarkOpacity.Value = Settings.Default.WatermarkLogoOpacity;
+                nudWatermarkSize.Value = Settings.Default.WatermarkLogoSize;
+                nudWatermarkWidth.Value = Settings.Default.WatermarkLogoWidth;
 
                 // This uses the same Tag-to-position rule as the logo tab, but compares against
                 // WatermarkLogoPosition.
@@ -276,20 +276,20 @@ namespace ConvertWordToEXE4dots
                         }
                 }
 
-                nudMaximumPrintTimes.Value = (decimal)Settings.Default.MaxPrintTimesValue;
-                nudMaximumViewTimes.Value = (decimal)Settings.Default.MaxViewTimesValue;
-                nudMaxReadingHours.Value = (decimal)Settings.Default.MaxReadingHours;
-                nudMaxReadingMinutes.Value = (decimal)Settings.Default.MaxReadingMinutes;
-                nudMaxReadingSeconds.Value = (decimal)Settings.Default.MaxReadingSeconds;
+                nudMaximumPrintTimes.Value = Settings.Default.MaxPrintTimesValue;
+                nudMaximumViewTimes.Value = Settings.Default.MaxViewTimesValue;
+                nudMaxReadingHours.Value = Settings.Default.MaxReadingHours;
+                nudMaxReadingMinutes.Value = Settings.Default.MaxReadingMinutes;
+                nudMaxReadingSeconds.Value = Settings.Default.MaxReadingSeconds;
                 chkMaximumPrintTimes.Checked = Settings.Default.MaxPrintTimes;
                 chkMaximumViewTimes.Checked = Settings.Default.MaxViewTimes;
                 chkMaximumReadingTime.Checked = Settings.Default.MaxReading;
 
                 chkExpireAfter.Checked = Settings.Default.ExpireAfterTime;
-                nudExpireAfterDays.Value = (decimal)Settings.Default.ExpireAfterTimeDays;
-                nudExpireAfterHours.Value = (decimal)Settings.Default.ExpireAfterTimeHours;
-                nudExpireAfterMinutes.Value = (decimal)Settings.Default.ExpireAfterTimeMinutes;
-                nudExpireAfterSeconds.Value = (decimal)Settings.Default.ExpireAfterTimeSeconds;
+                nudExpireAfterDays.Value = Settings.Default.ExpireAfterTimeDays;
+                nudExpireAfterHours.Value = Settings.Default.ExpireAfterTimeHours;
+                nudExpireAfterMinutes.Value = Settings.Default.ExpireAfterTimeMinutes;
+                nudExpireAfterSeconds.Value = Settings.Default.ExpireAfterTimeSeconds;
 
                 dpViewFromDate.Checked = Settings.Default.ViewDateFrom;
                 txtViewComputerNames.Text = Settings.Default.ViewComputerNamesValue;
@@ -346,8 +346,8 @@ namespace ConvertWordToEXE4dots
                     chkHeight.Checked = Settings.Default.ImageHeight;
                 }
 
-                nudWidth.Value = (decimal)Settings.Default.ImageWidthValue;
-                nudHeight.Value = (decimal)Settings.Default.ImageHeightValue;
+                nudWidth.Value = Settings.Default.ImageWidthValue;
+                nudHeight.Value = Settings.Default.ImageHeightValue;
 
                 SetupOutputFolders();
                 txtEXEFilename.Text = Settings.Default.EXEFilename;
@@ -386,7 +386,7 @@ namespace ConvertWordToEXE4dots
 
             cmbOutputDir.Items.Add(TranslateHelper.Translate("Same Folder of Document"));
             cmbOutputDir.Items.Add(TranslateHelper.Translate("Subfolder of Document"));
-            cmbOutputDir.Items.Add(Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString());
+            cmbOutputDir.Items.Add(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
             // The separator line divides the three fixed choices from the folders loaded from
             // history.
             cmbOutputDir.Items.Add("---------------------------------------------------------------------------------------");
