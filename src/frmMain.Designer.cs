@@ -220,7 +220,7 @@ namespace ConvertWordToEXE4dots
 		private void AddPositions(Control preview)
 		{
 			string[] names = { "Top Left", "Top Center", "Top Right", "Middle Left", "Middle Center", "Middle Right", "Bottom Left", "Bottom Center", "Bottom Right" };
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < names.Length; i++)
 				page.Controls.Add(new RadioButton { Text = names[i], Tag = i.ToString(), AutoSize = true, Location = new Point(400 + i % 3 * 120, 10 + i / 3 * 28) });
 			preview.Bounds = new Rectangle(400, 100, 360, 120);
 			page.Controls.Add(preview);
