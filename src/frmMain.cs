@@ -17,10 +17,6 @@ using com._belbenex;
 using com._belbenex.msofficehelpers;
 using com._belbenex.convertwordex.helpers;
 
-#pragma warning disable 0168
-#pragma warning disable 0219
-#pragma warning disable 0162
-#pragma warning disable 0109
 #pragma warning disable 0414
 
 namespace ConvertWordToEXE4dots
